@@ -1,0 +1,36 @@
+/*
+ * Returns a copy of a string with each character XOR-ed with a key, or null when the caller is in
+ * another assembly.
+ */
+using System.Linq;
+using System.Reflection;
+using System.Text;
+
+internal class Module1
+{
+    public static string SERT(string e, int n)
+    {
+        bool flag = Assembly.GetExecutingAssembly().FullName != Assembly.GetCallingAssembly().FullName;
+        string result;
+        if (flag)
+        {
+            result = null;
+        }
+        else
+        {
+            StringBuilder stringBuilder = new StringBuilder();
+            string text = e;
+            for (int i = 0; i < text.Length; i++)
+            {
+                char value = text[i];
+                // The character code is XOR-ed with the whole int key, and the cast to char keeps
+                // only the low 16 bits.
+                stringBuilder.Append((char)((int)value ^ n));
+            }
+
+            result = stringBuilder.ToString();
+        }
+
+        return result;
+    }
+}
