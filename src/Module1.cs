@@ -6,9 +6,9 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 
-internal class Module1
+internal static class Module1
 {
-    public static string SERT(string e, int n)
+    public static string SERT(this string e, int n)
     {
         bool flag = Assembly.GetExecutingAssembly().FullName != Assembly.GetCallingAssembly().FullName;
         string result;

@@ -4,7 +4,6 @@
  * working form, and Stop closes it.
  */
 using System.Threading.Tasks;
-using Serenity.Services;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Runtime.CompilerServices;
 

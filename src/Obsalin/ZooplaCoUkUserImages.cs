@@ -7,7 +7,6 @@
 using Mapster;
 using Newtonsoft.Json;
 using Obsalin.Shared;
-using Serenity;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Timers;
