@@ -100,6 +100,35 @@ namespace Obsalin
             FilterUrls.Text = cfg.FilterUrls;
         }
 
+        /// <summary>
+        /// OK keeps the login, the intervals and the blocked URLs; an interval that is not a whole
+        /// number keeps the dialog open.
+        /// </summary>
+        protected override bool CheckData()
+        {
+            UITextBox[] boxes = [IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax];
+            var values = new int[boxes.Length];
+            for (int i = 0; i < boxes.Length; i++)
+            {
+                if (!int.TryParse(boxes[i].Text, out values[i]))
+                {
+                    boxes[i].Focus();
+                    return false;
+                }
+            }
+            var cfg = Session.Cfg;
+            cfg.Username = Username.Text;
+            cfg.Password = string.IsNullOrEmpty(Password.Text) ? "" : Password.Text.EncryptRSA("Qc#?@**ImlQZPHD".SERT(1282386383));
+            cfg.IntervalListMin = values[0];
+            cfg.IntervalListMax = values[1];
+            cfg.IntervalNextPageMin = values[2];
+            cfg.IntervalNextPageMax = values[3];
+            cfg.IntervalDetailMin = values[4];
+            cfg.IntervalDetailMax = values[5];
+            cfg.FilterUrls = FilterUrls.Text;
+            return true;
+        }
+
         public void TranslateForm()
         {
             var ct = BaseConfig<CT>.Current;
@@ -112,7 +141,7 @@ namespace Obsalin
             LblOptions.Text = ct.Options;
             IsSaveOnlyHasPhone.Text = ct.IsSaveOnlyHasPhone;
             LblInterval.Text = ct.Interval;
-            LblIntervalList.Text = ct.GetDetail;
+            LblIntervalList.Text = ct.GetList;
             LblIntervalNextPage.Text = ct.NextPage;
             LblIntervalDetail.Text = ct.GetDetail;
             LblSecond1.Text = ct.Seconds;
