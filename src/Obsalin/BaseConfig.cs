@@ -2,7 +2,7 @@ namespace Obsalin;
 
 public class BaseConfig<T> where T : new()
 {
-    public static T Current { get; set; } = new T();
+    public static T Current { get; } = new T();
 }
 
 /// <summary>The interface texts.</summary>

@@ -127,20 +127,20 @@ public class FrmMatrimonioComPe : Form
                     if (Session.IsStopScroll) break;
                     await Pause(cfg.IntervalDetailMin, cfg.IntervalDetailMax);
                     var detail = JObject.Parse(await http.GetStringAsync("api/vendors/" + target.Id));
-                    var address = detail["showroomAddress"]?.ToObject<ZooplaCoUkShowroomAddress>() ?? new ZooplaCoUkShowroomAddress();
-                    var images = detail["userImages"]?.ToObject<List<ZooplaCoUkUserImages>>() ?? [];
+                    var address = detail["showroomAddress"].ToObject<ZooplaCoUkShowroomAddress>();
+                    var images = detail["userImages"].ToObject<List<ZooplaCoUkUserImages>>();
                     string digits = Regex.Replace((string)detail["phone"] ?? "", @"\D", "");
                     if (prefixDigits != "" && digits.StartsWith(prefixDigits)) digits = digits.Substring(prefixDigits.Length);
                     var lead = new Lead
                     {
                         Id = target.Id,
-                        Name = (string)detail["name"] ?? target.Name,
-                        Category = (string)detail["category"] ?? "",
-                        Url = target.Url ?? "",
+                        Name = (string)detail["name"],
+                        Category = (string)detail["category"],
+                        Url = target.Url,
                         Website = (string)detail["website"] ?? "",
                         Address = string.Join(", ", new[] { address.addressLine1, address.addressLine2, address.locality }.Where(s => !string.IsNullOrEmpty(s))),
-                        City = address.city ?? "",
-                        State = address.state ?? "",
+                        City = address.city,
+                        State = address.state,
                         Image = images.FirstOrDefault()?.url ?? "",
                         Phone = digits == "" ? "" : prefix + digits,
                     };

@@ -15,7 +15,7 @@ static class Program
         var plugin = new AppPlugin(new Account { Id = 1, Code = "matrimonio", Name = "Demo" }, menu);
         menu.Text = plugin.Name();
         var bar = new MenuStrip();
-        bar.Items.Add("Start", null, async (s, e) => await plugin.Start());
+        bar.Items.Add("Start", null, (s, e) => plugin.Start());
         bar.Items.Add("Stop", null, (s, e) => plugin.Stop());
         bar.Items.Add("Reset count", null, (s, e) => plugin.ResetCount());
         menu.MainMenuStrip = bar;
