@@ -122,6 +122,7 @@ public class PluginTests
     {
         var plugin = NewPlugin();
         var frm = OpenSettings(plugin);
+        Assert.NotEqual(Field<Label>(frm, "LblIntervalDetail").Text, Field<Label>(frm, "LblIntervalList").Text);
         Type(frm, "FilterPhoneInitial", "9;8");
         string preview = Field<Label>(frm, "FilterPhoneInitialInfo").Text;
         Assert.Contains("+519", preview);
