@@ -72,7 +72,7 @@ namespace Site
                     && (category == "" || string.Equals((string)v["category"], category, StringComparison.OrdinalIgnoreCase))).ToList();
                 body = new JObject
                 {
-                    ["items"] = new JArray(found.Skip((page - 1) * 5).Take(5).Select(v => new JObject { ["Id"] = v["id"], ["Name"] = v["name"], ["Url"] = url + "vendors/" + v["id"] })),
+                    ["items"] = new JArray(found.Skip((page - 1) * 5).Take(5).Select(v => new JObject { ["Id"] = v["id"], ["Url"] = url + "vendors/" + v["id"] })),
                     ["hasNext"] = found.Count > page * 5,
                 };
             }

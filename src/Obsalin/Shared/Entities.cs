@@ -28,6 +28,5 @@ public class Log
 public class LeadTarget
 {
     public string Id { get; set; } = "";
-    public string Name { get; set; } = "";
     public string Url { get; set; } = "";
 }
