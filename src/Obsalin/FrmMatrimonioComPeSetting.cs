@@ -153,31 +153,28 @@ namespace Obsalin
 
         public void SetFilterPhoneInitial()
         {
-            string tmp = "";
-            tmp = "디ퟁ".SERT(2124512822);
+            string info = "디ퟁ".SERT(2124512822);
             try
             {
                 FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace("\uDE87".SERT(1086119584), "");
                 Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
                 if (!string.IsNullOrEmpty(PhoneFormat.Text) && !string.IsNullOrEmpty(FilterPhoneInitial.Text))
                 {
-                    var p = PhoneFormat.Text.GetBetween("ㅾ".SERT(352989526), "ꗪ".SERT(1000187331));
+                    var prefix = PhoneFormat.Text.GetBetween("ㅾ".SERT(352989526), "ꗪ".SERT(1000187331));
                     if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                     {
-                        var p0 = FilterPhoneInitial.Text.Split("❬".SERT(850929495), StringSplitOptions.None);
-                        var p1 = new List<string>();
-                        var p2 = p0;
-                        for (int i = 0; i < p2.Length; i++)
+                        var initials = FilterPhoneInitial.Text.Split("❬".SERT(850929495), StringSplitOptions.None);
+                        var patterns = new List<string>();
+                        foreach (string initial in initials)
                         {
-                            string pi = p2[i];
-                            p1.Add(p + pi + "鰊鰊".SERT(299998322));
+                            patterns.Add(prefix + initial + "鰊鰊".SERT(299998322));
                         }
-                        tmp = string.Join("歿歳".SERT(82733907), p1);
+                        info = string.Join("歿歳".SERT(82733907), patterns);
                     }
                 }
             }
             catch (Exception ex) { App.Debug("SetFilterPhoneInitial: " + ex.Message, "뎫뎜뎜뎁뎜".SERT(1361294318)); }
-            FilterPhoneInitialInfo.Text = tmp + "底庛".SERT(814309051) + BaseConfig<CT>.Current.PhoneInitial;
+            FilterPhoneInitialInfo.Text = info + "底庛".SERT(814309051) + BaseConfig<CT>.Current.PhoneInitial;
         }
 
         protected override void Dispose(bool disposing)
