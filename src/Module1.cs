@@ -10,22 +10,19 @@ internal static class Module1
 {
     public static string SERT(this string e, int n)
     {
-        bool flag = Assembly.GetExecutingAssembly().FullName != Assembly.GetCallingAssembly().FullName;
         string result;
-        if (flag)
+        if (Assembly.GetExecutingAssembly().FullName != Assembly.GetCallingAssembly().FullName)
         {
             result = null;
         }
         else
         {
             StringBuilder stringBuilder = new StringBuilder();
-            string text = e;
-            for (int i = 0; i < text.Length; i++)
+            foreach (char value in e)
             {
-                char value = text[i];
                 // The character code is XOR-ed with the whole int key, and the cast to char keeps
                 // only the low 16 bits.
-                stringBuilder.Append((char)((int)value ^ n));
+                stringBuilder.Append((char)(value ^ n));
             }
 
             result = stringBuilder.ToString();
